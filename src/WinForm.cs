@@ -129,8 +129,8 @@ namespace CharXP
 			// Matches a folder name ending in "name W x H", such as "Small 32 x 48", which gives
 			// Text "Small", Width 32 and Height 48. Spaces around the "x" and at the end are
 			// optional; folders whose names don't match are skipped and get no size menu entry.
-			Regex r = new Regex(@"\\(\w+) +(\d+) *x *(\d+) *$");
-			foreach(String dir in Directory.GetDirectories(Application.StartupPath + "\\Image"))
+			Regex r = new Regex(@"[\\/](\w+) +(\d+) *x *(\d+) *$");
+			foreach(String dir in Directory.GetDirectories(Path.Combine(Application.StartupPath, "Image")))
 			{
 				Match m = r.Match(dir);
 				if (m.Success) {
@@ -906,14 +906,14 @@ namespace CharXP
 			
 			// Each layer reads its images from a fixed subfolder of the chosen size folder. These
 			// names must match the folder layout on disk.
-			imageViewCorpo.Path = item.Path + "\\模板";
-			imageViewCabeca.Path = item.Path + "\\脸";
-			imageViewOlhos.Path = item.Path + "\\眼睛";
-			imageViewCabelo.Path = item.Path + "\\头发";
-			imageViewRoupa.Path = item.Path + "\\衣服";
-			imageViewObj1.Path = item.Path + "\\饰品1";
-			imageViewObj2.Path = item.Path + "\\饰品2";
-			imageViewObj3.Path = item.Path + "\\饰品3";
+			imageViewCorpo.Path = Path.Combine(item.Path, "模板");
+			imageViewCabeca.Path = Path.Combine(item.Path, "脸");
+			imageViewOlhos.Path = Path.Combine(item.Path, "眼睛");
+			imageViewCabelo.Path = Path.Combine(item.Path, "头发");
+			imageViewRoupa.Path = Path.Combine(item.Path, "衣服");
+			imageViewObj1.Path = Path.Combine(item.Path, "饰品1");
+			imageViewObj2.Path = Path.Combine(item.Path, "饰品2");
+			imageViewObj3.Path = Path.Combine(item.Path, "饰品3");
 			
 			// Clears every layer, so images loaded for the previous size are not carried over to
 			// the new canvas.
