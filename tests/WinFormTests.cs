@@ -27,8 +27,12 @@ public class WinFormTests : IDisposable
         Sheet("模板", 0, 0, 16, 16, Color.Red);
         Sheet("衣服", 0, 0, 4, 4, Color.Blue);
         form = new WinForm();
-        MenuItem item = form.Menu.MenuItems[0].MenuItems.Cast<MenuItem>().Single(i => i.Text == "Test");
-        item.PerformClick();
+        ChooseSize();
+    }
+
+    void ChooseSize()
+    {
+        form.Menu.MenuItems[0].MenuItems.Cast<MenuItem>().Single(i => i.Text == "Test").PerformClick();
     }
 
     public void Dispose()
@@ -116,6 +120,24 @@ public class WinFormTests : IDisposable
 
         Click(Find<ImageButton>(View("衣服")).Single(b => b.Tag == null));
         Assert.Equal(Color.Red.ToArgb(), Save().GetPixel(1, 1).ToArgb());
+    }
+
+    [Fact]
+    public void ThePreviewStepsTheWalkingRowThroughTheFrames()
+    {
+        Sheet("饰品1", 4, 0, 4, 16, Color.Lime);
+        ChooseSize();
+        Put("饰品1");
+        Draw draw = Find<Draw>(form).Single();
+        Bitmap preview = new Bitmap(16, 20);
+
+        draw.DrawToBitmap(preview, new Rectangle(0, 0, 16, 20));
+        Assert.Equal(Color.White.ToArgb(), preview.GetPixel(1, 17).ToArgb());
+
+        typeof(Draw).GetMethod("timer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(draw, new object[] { null, EventArgs.Empty });
+        draw.DrawToBitmap(preview, new Rectangle(0, 0, 16, 20));
+        for (int x = 1; x < 16; x += 4)
+            Assert.Equal(Color.Lime.ToArgb(), preview.GetPixel(x, 17).ToArgb());
     }
 
     [Fact]
