@@ -79,6 +79,16 @@ namespace CharXP
 			this.timer.Tick += new System.EventHandler(this.timer_Tick);
 		}
 
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing ) {
+				if( components != null ) {
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
 		public int NImages
 		{
 			get
@@ -110,11 +120,14 @@ namespace CharXP
 		{
 			// Canvas size comes from layer 0 alone, which must be set; with no Clear the
 			// background stays transparent.
-			Bitmap bitmap = new Bitmap( images[0].Width, images[0].Height );
-			Graphics g = Graphics.FromImage( bitmap );
-			DrawImage( g );
-			g.Dispose();
-			bitmap.Save( filename, ImageFormat.Png );
+			using( Bitmap bitmap = new Bitmap( images[0].Width, images[0].Height ) )
+			{
+				using( Graphics g = Graphics.FromImage( bitmap ) )
+				{
+					DrawImage( g );
+				}
+				bitmap.Save( filename, ImageFormat.Png );
+			}
 		}
 
 		public void SetImage( int nImage, Bitmap image )

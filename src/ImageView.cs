@@ -86,7 +86,14 @@ namespace CharXP
 				// A missing folder is ignored and the current buttons stay.
 				if( !Directory.Exists( value ) ) return;
 
+				// The old buttons and their sheets are released, not only taken out.
+				Control[] old = new Control[Controls.Count];
+				Controls.CopyTo( old, 0 );
 				Controls.Clear();
+				foreach( Button button in old ) {
+					button.Dispose();
+					if( button.Image != null ) button.Image.Dispose();
+				}
 				path = value;
 
 				string[] files = Directory.GetFiles( path, "*.png" );

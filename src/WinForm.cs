@@ -990,6 +990,7 @@ namespace CharXP
 			// Shown as a modal dialog, which blocks the main form until it is closed.
 			aboutForm aboutFormInstance = new aboutForm();
 			aboutFormInstance.ShowDialog();
+			aboutFormInstance.Dispose();
 		}
 		
 		void menuItem10_Click(object sender, EventArgs e)
@@ -1007,7 +1008,7 @@ namespace CharXP
 		
 		void WinForm_Load(object sender, EventArgs e)
 		{
-			WinForm rpg = new WinForm();
+			WinForm rpg = this;
 			rpg.Width = 600;
 			rpg.Height = 800;
 		}
