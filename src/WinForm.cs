@@ -58,7 +58,7 @@ namespace CharXP
 		private CharXP.ImageControl imageControlRoupa;
 		private System.Windows.Forms.TabPage tabPage3;
 		private CharXP.ImageView imageViewCabelo;
-		private System.Windows.Forms.Panel v;
+		private System.Windows.Forms.Panel panel4;
 		private CharXP.ImageMove imageMoveCabelo;
 		private CharXP.ImageControl imageControlCabelo;
 		private System.Windows.Forms.TabPage tabPage4;
@@ -255,7 +255,7 @@ namespace CharXP
 			this.imageControlRoupa = new CharXP.ImageControl();
 			this.tabPage3 = new System.Windows.Forms.TabPage();
 			this.imageViewCabelo = new CharXP.ImageView();
-			this.v = new System.Windows.Forms.Panel();
+			this.panel4 = new System.Windows.Forms.Panel();
 			this.imageMoveCabelo = new CharXP.ImageMove();
 			this.imageControlCabelo = new CharXP.ImageControl();
 			this.tabPage4 = new System.Windows.Forms.TabPage();
@@ -287,7 +287,7 @@ namespace CharXP
 			this.tabPage5.SuspendLayout();
 			this.panel6.SuspendLayout();
 			this.tabPage3.SuspendLayout();
-			this.v.SuspendLayout();
+			this.panel4.SuspendLayout();
 			this.tabPage4.SuspendLayout();
 			this.panel5.SuspendLayout();
 			this.tabPage2.SuspendLayout();
@@ -549,7 +549,7 @@ namespace CharXP
 			// tabPage3
 			// 
 			this.tabPage3.Controls.Add(this.imageViewCabelo);
-			this.tabPage3.Controls.Add(this.v);
+			this.tabPage3.Controls.Add(this.panel4);
 			this.tabPage3.Location = new System.Drawing.Point(4, 21);
 			this.tabPage3.Name = "tabPage3";
 			this.tabPage3.Size = new System.Drawing.Size(610, 346);
@@ -557,15 +557,15 @@ namespace CharXP
 			this.tabPage3.Text = "头发";
 			this.tabPage3.UseVisualStyleBackColor = true;
 			// 
-			// v
+			// panel4
 			// 
-			this.v.Controls.Add(this.imageMoveCabelo);
-			this.v.Controls.Add(this.imageControlCabelo);
-			this.v.Dock = System.Windows.Forms.DockStyle.Right;
-			this.v.Location = new System.Drawing.Point(399, 0);
-			this.v.Name = "v";
-			this.v.Size = new System.Drawing.Size(211, 346);
-			this.v.TabIndex = 3;
+			this.panel4.Controls.Add(this.imageMoveCabelo);
+			this.panel4.Controls.Add(this.imageControlCabelo);
+			this.panel4.Dock = System.Windows.Forms.DockStyle.Right;
+			this.panel4.Location = new System.Drawing.Point(399, 0);
+			this.panel4.Name = "panel4";
+			this.panel4.Size = new System.Drawing.Size(211, 346);
+			this.panel4.TabIndex = 3;
 			// 
 			// tabPage4
 			// 
