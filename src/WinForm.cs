@@ -881,7 +881,7 @@ namespace CharXP
 			this.tabPage5.ResumeLayout(false);
 			this.panel6.ResumeLayout(false);
 			this.tabPage3.ResumeLayout(false);
-			this.v.ResumeLayout(false);
+			this.panel4.ResumeLayout(false);
 			this.tabPage4.ResumeLayout(false);
 			this.panel5.ResumeLayout(false);
 			this.tabPage2.ResumeLayout(false);
@@ -942,10 +942,9 @@ namespace CharXP
 		{
 			// 启动RPGXP
     		try {
-    			Process process = null;
     			// Any failure to start the program, such as a missing executable, is caught and
     			// reported to the user instead of being raised.
-    			process = System.Diagnostics.Process.Start("RPGXP.exe");
+    			Process.Start("RPGXP.exe");
     		} catch (Exception) {
 				MessageBox.Show("请确定你已经安装RPG Maker XP", "RPG Editor", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
@@ -955,8 +954,7 @@ namespace CharXP
 		{
 			//启动RPGVX
     		try {
-    			Process process = null;
-    			process = System.Diagnostics.Process.Start("RPGVX.EXE");
+    			Process.Start("RPGVX.EXE");
     		} catch (Exception) {
 				MessageBox.Show("请确定你已经安装RPG Maker VX", "RPG Role Create", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
@@ -966,8 +964,7 @@ namespace CharXP
 		{
 			//启动AGM
     		try {
-    			Process process = null;
-    			process = System.Diagnostics.Process.Start("ACTKool.EXE");
+    			Process.Start("ACTKool.EXE");
     		} catch (Exception) {
 				MessageBox.Show("请确定你已经安装AGM", "RPG Role Create", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
@@ -978,8 +975,7 @@ namespace CharXP
 		{
 			//启动PS
     		try {
-    			Process process = null;
-    			process = System.Diagnostics.Process.Start("Photoshop");
+    			Process.Start("Photoshop");
     		} catch (Exception) {
 				MessageBox.Show("请确定你已经安装Photoshop", "RPG Role Create", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
@@ -997,10 +993,9 @@ namespace CharXP
 		{
     		//帮助文件
     		try {
-    			Process process = null;
     			// Opens the help file through its file association, resolved against the working
     			// directory.
-    			process = System.Diagnostics.Process.Start("help.chm");
+    			Process.Start("help.chm");
     		} catch (Exception) {
 				MessageBox.Show("启动失败", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
@@ -1008,9 +1003,8 @@ namespace CharXP
 		
 		void WinForm_Load(object sender, EventArgs e)
 		{
-			WinForm rpg = this;
-			rpg.Width = 600;
-			rpg.Height = 800;
+			this.Width = 600;
+			this.Height = 800;
 		}
 		
 		void menuItem8_Click(object sender, EventArgs e)
