@@ -58,7 +58,7 @@ namespace CharXP
 		/// Buttons flow left to right with ESP between them. In a 200 px view, 48 px buttons sit at
 		/// 4, 60 and 116, then wrap.
 		/// </summary>
-		private void Layout()
+		private void LayoutButtons()
 		{
 			int left = 0;
 			int top = 0;
@@ -77,7 +77,7 @@ namespace CharXP
 		protected override void OnResize( EventArgs e )
 		{
 			base.OnResize( e );
-			Layout();
+			LayoutButtons();
 		}
 
 		public string Path {
@@ -112,7 +112,7 @@ namespace CharXP
 					button0.Size = button.Size;
 				}
 
-				Layout();
+				LayoutButtons();
 			}
 		}
 	}
